@@ -33,9 +33,10 @@ namespace SampleHost
 
 		public void InitializeSetting(IPlugin plugin, PluginSetting setting)
 		{
-			if (!SettingsOf(plugin).settings.ContainsKey(setting.Name))
+			PluginSettingCollection collection = SettingsOf(plugin);
+			if (!collection.settings.ContainsKey(setting.Name))
 			{
-				SettingsOf(plugin).settings[setting.Name] = setting;
+				collection.settings[setting.Name] = setting;
 			}
 		}
 

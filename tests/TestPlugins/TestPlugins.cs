@@ -12,7 +12,7 @@ namespace TestPlugins
 		public string Description { get { return "loader test"; } }
 		public string Author { get { return "Ixledor tests"; } }
 		public string Version { get { return "1.0"; } }
-		public Guid GUID { get { return GetType().GUID; } }
+		public Guid GUID { get; } = Guid.NewGuid();
 		public virtual void Initialize() { }
 		public void Dispose() { }
 		public void SettingChanged(PluginSetting setting) { }
