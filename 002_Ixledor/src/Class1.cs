@@ -97,11 +97,11 @@ namespace Ixledor
         UI_CONFIG_MODE                  = 0xCF100004,
         UI_CONFIG_SSID                  = 0xCF100005,
 
-        UI_REPORT_GENERIC               = 0xCD101000,
-        UI_REPORT_NAME                  = 0xCD101001,
-        UI_REPORT_EMAIL                 = 0xCD101002,
-        UI_REPORT_DESCRIPTION           = 0xCD101003,
-        UI_REPORT_LAUNCH                = 0xCD101004,
+        UI_REPORT_GENERIC               = 0xCF101000,
+        UI_REPORT_NAME                  = 0xCF101001,
+        UI_REPORT_EMAIL                 = 0xCF101002,
+        UI_REPORT_DESCRIPTION           = 0xCF101003,
+        UI_REPORT_LAUNCH                = 0xCF101004,
 
         UI_SERVICE_GENERIC              = 0xCF102000,
         UI_SERVICE_NO_START             = 0xCF102001,

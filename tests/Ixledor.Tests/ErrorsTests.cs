@@ -15,6 +15,8 @@ namespace Ixledor.Tests
 			Assert.Equal("SERVICE_HOSTEDNETWORK_SETSETTINGS", ((ErrorNumbers)errors.errorCode).ToString());
 			Assert.Equal("no settings", errors.errorText);
 			Assert.Equal("74565", ((ErrorNumbers)0x12345u).ToString());
+			foreach (ErrorNumbers code in System.Enum.GetValues(typeof(ErrorNumbers)))
+				Assert.Equal(code.ToString().StartsWith("UI_") ? 0xCF100000u : 0xCF000000u, (uint)code & 0xFFF00000u);
 		}
 	}
 }
