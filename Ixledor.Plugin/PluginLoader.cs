@@ -52,7 +52,7 @@ namespace Ixledor.Plugin
         /// </summary>
         /// <param name="FileName">Name of the file.</param>
         /// <param name="type">The type of the class which the plugin must have implemented.</param>
-        private static void AddPlugin(IPluginHost host, string FileName, Type type, AvailablePlugins colAvailableDialerPlugins)
+        private static void AddPlugin(IPluginHost host, string FileName, Type type, AvailablePlugins colAvailablePlugins)
         {
             log.Debug("loading assymbly from " + FileName);
             Assembly DLL = Assembly.LoadFrom(FileName);
@@ -84,7 +84,7 @@ namespace Ixledor.Plugin
                                 ((IClientPlugin)newPlugin.Instance).Host = (IClientPluginHost)host;
                             }
                             newPlugin.Instance.Initialize();
-                            colAvailableDialerPlugins.Add(newPlugin);
+                            colAvailablePlugins.Add(newPlugin);
                             log.Debug("added plugin " + newPlugin.Instance.Name);
                             foundPlugin = true;
                             newPlugin = null;
